@@ -7,7 +7,6 @@ namespace FruitBox
 	using Janus.Windows.GridEX;
 	using Microsoft.VisualBasic;
 	using Microsoft.VisualBasic.CompilerServices;
-	using Modules;
 
 	public partial class frm_Frush_hag
 	{
