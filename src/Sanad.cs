@@ -1,0 +1,7 @@
+namespace FruitBox
+{
+    // An accounting voucher (table sanad); the payment dialog only holds one.
+    public class Sanad
+    {
+    }
+}
