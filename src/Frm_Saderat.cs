@@ -156,6 +156,7 @@ namespace FruitBox
                                 // no derived goods stays without a parent.
                                 GridEX1.EditTextBox.Text = string.Empty;
                                 GridEX1.GetRow().Cells["Kala_ID"].Value = DBNull.Value;
+                                GridEX1.GetRow().Cells["preKala_ID"].Value = Kala_id == null ? (object)DBNull.Value : Kala_id.Value;
                                 return;
                             }
                         }
