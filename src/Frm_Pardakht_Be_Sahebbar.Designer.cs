@@ -1101,6 +1101,11 @@ namespace FruitBox
     private void Frm_DaryaftCheck_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
       Pardakhti.Mablagh_Naghd = txt_naghd.Text;
+      Pardakhti.Mablagh_Kart_Be_Kart = txt_cart.Text;
+      Pardakhti.BankHesab_ID = Conversions.ToString(txt_kart_bankhesab.Value);
+      Pardakhti.BankHesab_Name = txt_kart_bankhesab.Text;
+      if (Conversions.ToDouble(Pardakhti.furush_ID) != -1d && !Save_Pardakhti())
+        e.Cancel = true;
     }
 
     private void Frm_DaryaftCheck_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
