@@ -47,7 +47,7 @@ namespace FruitBox
       base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
       Box.BorderStyle = System.Windows.Forms.BorderStyle.None;
       Box.Dock = DockStyle.Fill;
-      Btn.Dock = DockStyle.Left;
+      Btn.Dock = DockStyle.Right;
       Btn.TabStop = false;
       Btn.Visible = false;
       Btn.FlatStyle = FlatStyle.Flat;
@@ -140,6 +140,13 @@ namespace FruitBox
         ShowTip(NullToolTipText);
         e.Cancel = true;
       }
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+        Tip.Dispose();
+      base.Dispose(disposing);
     }
 
     protected override void OnGotFocus(EventArgs e)

@@ -33,7 +33,7 @@ namespace FruitBox
       Table.Dock = DockStyle.Fill;
       Table.Padding = new Padding(8);
       EditBox1.AcceptEnter = true;
-      EditBox1.Dock = DockStyle.Fill;
+      EditBox1.Anchor = AnchorStyles.Left | AnchorStyles.Right;
       EditBox1.Name = "EditBox1";
       btn_ok.DialogResult = DialogResult.OK;
       btn_ok.Dock = DockStyle.Bottom;

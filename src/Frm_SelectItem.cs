@@ -47,10 +47,12 @@ namespace FruitBox
       Text = "انتخاب";
     }
 
+    // extra: the ID (first column) of the row to start on; 0 starts on the first row.
     public DialogResult ShowDialog(string sql, Form editForm, int extra)
     {
       this.sql = sql;
       Edit_Frm = editForm;
+      Text = "انتخاب";
       Bind(Public_Function.FillData(sql), extra);
       return ShowDialog();
     }
