@@ -8,6 +8,7 @@ CREATE TABLE Bank_Hesab (ID int NOT NULL PRIMARY KEY, Bank_ID int NOT NULL, Shob
   Sh_Hesab nvarchar(50), Tel nvarchar(50), Address nvarchar(200));
 CREATE TABLE dpType (ID int NOT NULL PRIMARY KEY, Name nvarchar(100) NOT NULL, type int NOT NULL);
 CREATE TABLE sanad (ID int NOT NULL PRIMARY KEY, bed bigint, bes bigint);
+CREATE TABLE CheckBarg (ID int NOT NULL PRIMARY KEY, ShomareBarg nvarchar(20), BankHesab_ID int);
 CREATE TABLE DaryaftPardakht (ID int NOT NULL PRIMARY KEY, dpType_ID int NOT NULL, Tarikh date, Tarikh_Fa nvarchar(10),
   Moshtari_ID int, Mablagh bigint, Tozih nvarchar(200), BankHesab_ID int, Parent_ID int, sanadbed_id int, sanadbes_id int,
   PardakhtCheck_ID int, Check_Status int, Sh_Check nvarchar(50), CheckBank_ID int, Check_Shobe nvarchar(100),
