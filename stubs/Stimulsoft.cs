@@ -129,26 +129,10 @@ namespace Stimulsoft.Report
             }
         }
 
-        // Designer: for each data band, tick the columns of its registered data source that it writes.
+        // No designer here: the report is shown as it would print.
         public void Design()
         {
-            using (var f = new Form { Text = StiOptions.Designer.DesignerTitleText, Width = 500, Height = 450, RightToLeft = RightToLeft.Yes })
-            {
-                var boxes = new List<KeyValuePair<StiDataBand, CheckedListBox>>();
-                foreach (var band in Pages.SelectMany(p => p.Components).OfType<StiDataBand>())
-                {
-                    var dt = data.FirstOrDefault(d => string.Equals(d.TableName, band.DataSourceName, StringComparison.OrdinalIgnoreCase));
-                    var box = new CheckedListBox { Dock = DockStyle.Top, Height = 150, CheckOnClick = true };
-                    foreach (var c in dt == null ? band.Columns : ColumnsOf(new StiDataBand(), dt))
-                        box.Items.Add(c.Name, band.Columns.Count == 0 || band.Columns.Any(b => b.Name == c.Name));
-                    f.Controls.Add(box);
-                    f.Controls.Add(new Label { Dock = DockStyle.Top, Text = band.DataSourceName });
-                    boxes.Add(new KeyValuePair<StiDataBand, CheckedListBox>(band, box));
-                }
-                f.ShowDialog();
-                foreach (var b in boxes)
-                    b.Key.Columns = b.Value.CheckedItems.Cast<string>().Select(name => b.Key.Columns.FirstOrDefault(c => c.Name == name) ?? new StiDataColumn(name, null)).ToList();
-            }
+            Show();
             rendered = null;
         }
     }
