@@ -146,6 +146,7 @@ namespace FruitBox
                                 // row_index 3 as the parent position, and later branches use it to
                                 // reach the parent row.
                                 dt_rizbar.Rows.InsertAt(newKharid_Row, row_index + 1);
+                                Re_Index();
                                 ((DataRowView)GridEX1.CurrentRow.DataRow)["row_index"] = row_index;
 
                                 SyncTedad();
@@ -231,6 +232,7 @@ namespace FruitBox
                                 // row_index does not shift the parent, so
                                 // dt_rizbar.Rows[row_index] is still the parent row.
                                 dt_rizbar.Rows.InsertAt(Kharid, row_index + 1);
+                                Re_Index();
                                 ((DataRowView)GridEX1.CurrentRow.DataRow)["row_index"] = row_index;
 
                                 if (GridEX1.CurrentRow.Cells["tedad"].Value != DBNull.Value)
@@ -415,6 +417,7 @@ namespace FruitBox
                     Kharid["vazn"] = 0;
 
                     dt_rizbar.Rows.InsertAt(Kharid, row_index + 1);
+                    Re_Index();
                     ((DataRowView)GridEX1.CurrentRow.DataRow)["row_index"] = row_index;
                 }
             }
