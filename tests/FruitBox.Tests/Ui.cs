@@ -50,6 +50,24 @@ namespace FruitBox.Tests
             select.DialogResult = DialogResult.OK;
         }
 
+        // A dialog the program keeps and shows again (a sheet's one goods list) is answered again.
+        public static void Reopen(Form f)
+        {
+            seen.Remove(f);
+        }
+
+        // Drops the answers that no dialog took.
+        public static void Forget()
+        {
+            answers.Clear();
+        }
+
+        // Clicks the button of a grid cell, as a user does.
+        public static void ClickButton(GridEX grid, string key, int row)
+        {
+            Call(grid, "ClickButton", grid.RootTable.Columns[key].Position, row);
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
