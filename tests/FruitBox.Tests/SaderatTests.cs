@@ -68,6 +68,17 @@ namespace FruitBox.Tests
         }
 
         [Fact]
+        public void AnAutoRowInsertedAboveALinesParentReindexesThatLine()
+        {
+            var f = Open(-1);
+            Choose(f, 0, 4, parent: 1);
+            Choose(f, 1, 5, parent: 0);
+            Ui.Type(f.GridEX1, 0, "tedad", "30");
+            Assert.Equal(new[] { "1:100:1000", "5:0:0", "2:50:900", "4:30:0", "3:50:400" }, Rows(f));
+            f.Close();
+        }
+
+        [Fact]
         public void Amounts_MoveOntoTheAutoRow_NetWeightAndTotals_RemovalGivesThemBack()
         {
             var f = Open(-1);
