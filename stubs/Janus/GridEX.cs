@@ -61,7 +61,13 @@ namespace Janus.Windows.GridEX
                 hooked = t;
                 t.KeyPress += (o, a) => { if (dgv.EditingControl == o) OnKeyPress(a); };
             };
-            dgv.KeyPress += (s, e) => { if (!dgv.IsCurrentCellInEditMode) OnKeyPress(e); };
+            dgv.KeyPress += (s, e) =>
+            {
+                // The key that opened a custom editor is typed into it.
+                var tb = custom as TextBoxBase ?? custom?.Controls.OfType<TextBoxBase>().FirstOrDefault();
+                if (tb != null && !char.IsControl(e.KeyChar)) { tb.SelectedText = e.KeyChar.ToString(); e.Handled = true; }
+                else if (!dgv.IsCurrentCellInEditMode) OnKeyPress(e);
+            };
             dgv.CellPainting += PaintButton;
             dgv.CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && AutoEdit) BeginCellEdit(); };
             dgv.MouseUp += (s, e) =>
@@ -381,7 +387,12 @@ namespace Janus.Windows.GridEX
 
         void CustomKeyDown(object s, KeyEventArgs e) { if (s == custom) OnKeyDown(e); }
         void CustomKeyPress(object s, KeyPressEventArgs e) { if (s == custom) OnKeyPress(e); }
-        void CustomLeave(object s, EventArgs e) { if (s == custom) EndCustom(true, false); }
+        void CustomLeave(object s, EventArgs e)
+        {
+            if (s != custom) return;
+            EndCustom(true, false);
+            BeginInvoke((Action)(() => { if (!ContainsFocus) UpdateData(); }));
+        }
 
         void EndCustom(bool write, bool refocus)
         {
@@ -448,6 +459,13 @@ namespace Janus.Windows.GridEX
                 if (total.T.TryGetValue(c.Key, out var t))
                     TextRenderer.DrawText(e.Graphics, t, f, b, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             }
+        }
+
+        // Leaving the grid for another control of the form commits the line being typed, as the grid's own edit ends.
+        protected override void OnLeave(EventArgs e)
+        {
+            UpdateData();
+            base.OnLeave(e);
         }
 
         protected override void OnGotFocus(EventArgs e)
