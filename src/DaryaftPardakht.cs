@@ -9,9 +9,7 @@ namespace FruitBox
         static object Number(string s)
         {
             if (string.IsNullOrWhiteSpace(s)) return null;
-            decimal v;
-            if (!decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out v)) v = decimal.Parse(s, NumberStyles.Number, CultureInfo.CurrentCulture);
-            return (long)Math.Round(v);
+            return (long)Math.Round(decimal.Parse(Public_Function.Latin(s), NumberStyles.Number, CultureInfo.InvariantCulture));
         }
 
         // A payment row's values; new rows get MAX(ID)+1, and parentIsLast hangs the row under the row added just before it.

@@ -85,7 +85,7 @@ namespace FruitBox
             return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
-        static string Latin(string s)
+        internal static string Latin(string s)
         {
             var c = (s ?? string.Empty).Trim().ToCharArray();
             for (int i = 0; i < c.Length; i++)
