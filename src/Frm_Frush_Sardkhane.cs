@@ -133,9 +133,7 @@ namespace FruitBox
 
         private void SyncTedad()
         {
-            GridEX2.GetTotalRow().Cells["tedad"].Text = Public_Function.GetSum(dt_rizbar, "tedad").ToString("0.############");
-            GridEX2.GetTotalRow().Cells["vazn"].Text = Public_Function.GetSum(dt_rizbar, "vazn").ToString("0.############");
-            GridEX2.Refresh();
+            Frm_Saderat.Show_Totals(GridEX2, dt_rizbar);
         }
 
         // A derived goods (linked to its parent for this sale) gets an empty auto purchase row right after the

@@ -179,9 +179,15 @@ namespace FruitBox
 
         private void SyncTedad()
         {
-            GridEX2.GetTotalRow().Cells["tedad"].Text = Public_Function.GetSum(dt_rizbar, "tedad").ToString("0.############");
-            GridEX2.GetTotalRow().Cells["vazn"].Text = Public_Function.GetSum(dt_rizbar, "vazn").ToString("0.############");
-            GridEX2.Refresh();
+            Show_Totals(GridEX2, dt_rizbar);
+        }
+
+        // The purchase rows' grid shows their count and weight totals.
+        internal static void Show_Totals(GridEX grid, DataTable dt)
+        {
+            grid.GetTotalRow().Cells["tedad"].Text = Public_Function.GetSum(dt, "tedad").ToString("0.############");
+            grid.GetTotalRow().Cells["vazn"].Text = Public_Function.GetSum(dt, "vazn").ToString("0.############");
+            grid.Refresh();
         }
 
         private void GridEX1_CellEdited(object sender, ColumnActionEventArgs e)
