@@ -1062,6 +1062,12 @@ namespace FruitBox
 
     private bool Save_Pardakhti()
     {
+      if (txt_cart.Value != null && Conversions.ToDouble(txt_cart.Value) != 0d && txt_kart_bankhesab.Value == null)
+      {
+        txt_kart_bankhesab.ShowTip("حساب بانکی را وارد نمایید");
+        return false;
+      }
+
       string str = "declare @id bigint;declare @sanad_id int;declare @codehesab_id int;declare @sanadbed_id int;declare @sanadbes_id int;declare @pardakht_id int;declare @keraye_pardakht_id int;declare @hazine_pardakht_id int;declare @codehesab_id2 int;";
       if (txt_naghd.Value == null || Conversions.ToDouble(txt_naghd.Value) == 0d)
       {
@@ -1083,11 +1089,6 @@ namespace FruitBox
         {
           daryaft.DeleteDaryaftPardakhtRadifExtend(Conversions.ToString(Pardakht_Kart_ID.Value), string.Empty, string.Empty, string.Empty);
         }
-      }
-      else if (txt_kart_bankhesab.Value == null)
-      {
-        txt_kart_bankhesab.ShowTip("حساب بانکی را وارد نمایید");
-        return false;
       }
       else
       {

@@ -75,15 +75,22 @@ namespace FruitBox.Tests
         {
             Ui.FreshDb();
             bool stayed = false;
+            int written = -1;
             Pay("7", d =>
             {
-                d.txt_cart.Text = "700000";
+                d.txt_naghd.Text = "100000";
+                d.txt_cart.Text = "20000";
                 d.Close();
                 stayed = d.Visible;
-                d.txt_cart.SetNew();
+                written = Rows().Rows.Count;
+                d.txt_kart_bankhesab.SetValue("ملی", 1);
             });
             Assert.True(stayed);
-            Assert.Equal(0, Rows().Rows.Count);
+            Assert.Equal(0, written);
+            var r = Rows();
+            Assert.Equal(new[] { "13:100000", "10:100000", "29:20000" }, r.Rows.Cast<DataRow>().Select(x => x["dpType_ID"] + ":" + x["Mablagh"]));
+            Assert.Equal(r.Rows[0]["ID"], r.Rows[1]["Parent_ID"]);
+            Assert.Equal(1, r.Rows[2]["BankHesab_ID"]);
         }
 
         [Fact]
