@@ -148,6 +148,8 @@ namespace FruitBox
                                 dt_rizbar.Rows.InsertAt(newKharid_Row, row_index + 1);
                                 Re_Index();
                                 ((DataRowView)GridEX1.CurrentRow.DataRow)["row_index"] = row_index;
+                                if (GridEX1.CurrentRow.Cells["tedad"].Value != DBNull.Value) dt_rizbar.Rows[row_index]["tedad"] = Convert.ToDecimal(dt_rizbar.Rows[row_index]["tedad"]) - Convert.ToDecimal(GridEX1.CurrentRow.Cells["tedad"].Value);
+                                if (GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value != DBNull.Value) dt_rizbar.Rows[row_index]["vazn"] = Convert.ToDecimal(dt_rizbar.Rows[row_index]["vazn"]) - Convert.ToDecimal(GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
 
                                 SyncTedad();
                             }

@@ -101,6 +101,19 @@ namespace FruitBox.Tests
         }
 
         [Fact]
+        public void CountTypedBeforeANewlyLinkedGoods_MovesFromTheParentOntoTheAutoRow()
+        {
+            Ui.FreshDb();
+            var f = Open(7);
+            Ui.Type(f.GridEX1, 0, "tedad", "30");
+            Choose(f, 0, 5, parent: 1);
+            Assert.Equal(new[] { "1:100:1000", "2:50:900", "5:30:0", "3:50:400" }, Rows(f));
+            Ui.Type(f.GridEX1, 0, "tedad", "40");
+            Assert.Equal(new[] { "1:100:1000", "2:40:900", "5:40:0", "3:50:400" }, Rows(f));
+            f.Close();
+        }
+
+        [Fact]
         public void ParentLookup_IsThePositionOfTheLinkedParentsPurchaseRow_OrMinusOne()
         {
             var f = Open(-1);
