@@ -84,24 +84,25 @@ namespace FruitBox
                                 newKharid_Row["kala_id"] = frm.SelectedRow["id"];
                                 newKharid_Row["kala_name"] = frm.SelectedRow["name"];
 
-                                // This runs after the link row was added to dt_kala_to_kala, so
-                                // the lookup can find the parent that was just chosen.
-                                int row_index = Get_Parent_Kala_Index_IN_Kharid(Convert.ToInt64(frm.SelectedRow["ID"]));
                                 newKharid_Row["auto"] = true;
 
                                 if (Kala_id != null)
                                 {
                                     // The line's amounts that were charged to the previous goods
-                                    // are handed back to its purchase row before they go to the
-                                    // new goods.
+                                    // go back to that goods' parent and come off its auto purchase
+                                    // row, as in the branch below. A previous goods bought
+                                    // directly has no parent and was never charged, so it is left
+                                    // as it is.
+                                    int parent_row_index = Get_Parent_Kala_Index_IN_Kharid(Kala_id.Value);
                                     DataRow[] parent_rows = dt_rizbar.Select("kala_id=" + Kala_id);
-                                    if (parent_rows.Length > 0)
+                                    if (parent_row_index != -1 && parent_rows.Length > 0)
                                     {
                                         // tedadan
                                         if (GridEX1.CurrentRow.Cells["tedad"].Value != DBNull.Value)
                                         {
                                             if (parent_rows[0]["tedad"] != DBNull.Value)
                                             {
+                                                dt_rizbar.Rows[parent_row_index]["tedad"] = Convert.ToDecimal(dt_rizbar.Rows[parent_row_index]["tedad"]) + Convert.ToDecimal(GridEX1.CurrentRow.Cells["tedad"].Value);
                                                 parent_rows[0]["tedad"] = Convert.ToDecimal(parent_rows[0]["tedad"]) - Convert.ToDecimal(GridEX1.CurrentRow.Cells["tedad"].Value);
                                             }
                                         }
@@ -111,6 +112,7 @@ namespace FruitBox
                                             // vaznan
                                             if (parent_rows[0]["vazn"] != DBNull.Value)
                                             {
+                                                dt_rizbar.Rows[parent_row_index]["vazn"] = Convert.ToDecimal(dt_rizbar.Rows[parent_row_index]["vazn"]) + Convert.ToDecimal(GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
                                                 parent_rows[0]["vazn"] = Convert.ToDecimal(parent_rows[0]["vazn"]) - Convert.ToDecimal(GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
                                             }
                                         }
@@ -121,6 +123,11 @@ namespace FruitBox
                                         CheckForDeleteKharid(parent_rows[0]);
                                     }
                                 }
+
+                                // This runs after the link row was added to dt_kala_to_kala, so
+                                // the lookup can find the parent that was just chosen, and after
+                                // an emptied auto row of the previous goods was deleted.
+                                int row_index = Get_Parent_Kala_Index_IN_Kharid(Convert.ToInt64(frm.SelectedRow["ID"]));
 
                                 if (GridEX1.CurrentRow.Cells["tedad"].Value != DBNull.Value)
                                 {
@@ -173,7 +180,6 @@ namespace FruitBox
                                 Kharid["kala_id"] = frm.SelectedRow["id"];
                                 Kharid["kala_name"] = frm.SelectedRow["name"];
 
-                                int row_index = Get_Parent_Kala_Index_IN_Kharid(Convert.ToInt64(frm.SelectedRow["ID"]));
                                 Kharid["auto"] = true;
 
                                 if (GridEX1.CurrentRow.Cells["tedad"].Value != DBNull.Value)
@@ -230,9 +236,11 @@ namespace FruitBox
                                     }
                                 }
 
-                                // Insertion comes before the subtraction below. Inserting after
-                                // row_index does not shift the parent, so
-                                // dt_rizbar.Rows[row_index] is still the parent row.
+                                // The parent is looked up after an emptied auto row of the
+                                // previous goods was deleted above. Insertion comes before the
+                                // subtraction below. Inserting after row_index does not shift the
+                                // parent, so dt_rizbar.Rows[row_index] is still the parent row.
+                                int row_index = Get_Parent_Kala_Index_IN_Kharid(Convert.ToInt64(frm.SelectedRow["ID"]));
                                 dt_rizbar.Rows.InsertAt(Kharid, row_index + 1);
                                 Re_Index();
                                 ((DataRowView)GridEX1.CurrentRow.DataRow)["row_index"] = row_index;

@@ -113,6 +113,28 @@ namespace FruitBox.Tests
             f.Close();
         }
 
+        // A line's goods changed to پرتقال بسته بندی with no auto row yet, from a derived goods just linked, from goods
+        // bought directly, and from a derived goods whose links were saved on sale 7: the old amounts go back first.
+        [Fact]
+        public void ChangingALinesGoodsToADerivedGoodsWithoutAnAutoRow_GivesTheOldAmountsBackFirst()
+        {
+            foreach (var (id, first, parent, next) in new[] { (-1, 4, 0, 2), (-1, 1, -1, 1), (7, 4, -1, -1) })
+            {
+                Ui.FreshDb();
+                if (id == 7)
+                {
+                    kala_to_kala.Insert(7, 1, 4);
+                    kala_to_kala.Insert(7, 2, 5);
+                }
+                var f = Open(id);
+                Choose(f, 0, first, parent);
+                Ui.Type(f.GridEX1, 0, "tedad", "30");
+                Choose(f, 0, 5, next);
+                Assert.Equal(new[] { "1:100:1000", "2:50:900", "5:30:0", "3:50:400" }, Rows(f));
+                f.Close();
+            }
+        }
+
         [Fact]
         public void ParentLookup_IsThePositionOfTheLinkedParentsPurchaseRow_OrMinusOne()
         {
