@@ -72,9 +72,9 @@ namespace FruitBox
                 row["tedad"] = Operators.AddObject(row["tedad"], tedad);
             }
 
-            // A zero weight on the target row means weight is not tracked for it, so the weight is
-            // only added back when the row already has a nonzero weight.
-            if (Operators.ConditionalCompareObjectNotEqual(dt_rizbar.Rows[(int)row_index]["vazn"], 0, false))
+            // An empty (null) weight on the target row means weight is not tracked for it, so the
+            // weight is only added back when the row has a weight, even one that came down to 0.
+            if (!(dt_rizbar.Rows[(int)row_index]["vazn"] == DBNull.Value))
             {
                 if (vazn != null)
                 {
@@ -280,8 +280,8 @@ namespace FruitBox
                                 row["tafazol_tedad"]);
                             CheckForDeleteKharid(result_child[0]);
                         }
-                        row["tafazol_tedad"] = 0;
                     }
+                    row["tafazol_tedad"] = 0;
                 }
             }
             else
@@ -294,7 +294,8 @@ namespace FruitBox
 
         /// <summary>
         /// Works like Subtract_from_kharid_tedad but for weight (vazn_ba_zarf). The parent's weight
-        /// is only adjusted when it is nonzero, because zero means weight is not tracked there.
+        /// is only adjusted when it is not empty (null), because null means weight is not tracked
+        /// there.
         /// </summary>
         void Subtract_from_kharid_vazn()
         {
@@ -309,8 +310,7 @@ namespace FruitBox
                   
                     if (dt_rizbar.Rows.Count >0 )
                     {
-                        if (Operators.ConditionalCompareObjectNotEqual(
-                                dt_rizbar.Rows[Conversions.ToInteger(row["row_index"])]["vazn"], 0, false))
+                        if (!(dt_rizbar.Rows[Conversions.ToInteger(row["row_index"])]["vazn"] == DBNull.Value))
                         {
                             dt_rizbar.Rows[Conversions.ToInteger(row["row_index"])]["vazn"] = Operators.AddObject(
                                 dt_rizbar.Rows[Conversions.ToInteger(row["row_index"])]["vazn"], row["tafazol_vazn"]);
@@ -323,8 +323,7 @@ namespace FruitBox
 
                     // Unlike the tafazol step above, this index has no empty-table check, so
                     // dt_rizbar must have a row at row_index here.
-                    if (Operators.ConditionalCompareObjectNotEqual(
-                            dt_rizbar.Rows[Conversions.ToInteger(row["row_index"])]["vazn"], 0, false))
+                    if (!(dt_rizbar.Rows[Conversions.ToInteger(row["row_index"])]["vazn"] == DBNull.Value))
                     {
                         dt_rizbar.Rows[Conversions.ToInteger(row["row_index"])]["vazn"] = Operators.SubtractObject(
                             dt_rizbar.Rows[Conversions.ToInteger(row["row_index"])]["vazn"],
@@ -358,9 +357,9 @@ namespace FruitBox
                                 row["tafazol_vazn"]);
                             CheckForDeleteKharid(result_child[0]);
                         }
-
-                        row["tafazol_vazn"] = 0;
                     }
+
+                    row["tafazol_vazn"] = 0;
                 }
 
             }

@@ -120,8 +120,8 @@ namespace FruitBox
                             foundRows[0]["tedad"] = Convert.ToDecimal(foundRows[0]["tedad"]) - Convert.ToDecimal(drv["tafazol_tedad"]);
                             CheckForDeleteKharid(foundRows[0]);
                         }
-                        drv["tafazol_tedad"] = 0;
                     }
+                    drv["tafazol_tedad"] = 0;
                 }
             }
             else
@@ -141,13 +141,13 @@ namespace FruitBox
                 if (drv["tafazol_vazn"] is System.DBNull == false)
                 {
                     if (dt_rizbar.Rows.Count > 0)
-                        if (Convert.ToDecimal(dt_rizbar.Rows[Convert.ToInt32(drv["row_index"])]["vazn"]) != 0)
+                        if (dt_rizbar.Rows[Convert.ToInt32(drv["row_index"])]["vazn"] is System.DBNull == false)
                             dt_rizbar.Rows[Convert.ToInt32(drv["row_index"])]["vazn"] = Convert.ToDecimal(dt_rizbar.Rows[Convert.ToInt32(drv["row_index"])]["vazn"]) + Convert.ToDecimal(drv["tafazol_vazn"]);
                 }
                 //پیاده سازی ظغییرات
                 if (GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value is System.DBNull == false)
                 {
-                    if (Convert.ToDecimal(dt_rizbar.Rows[Convert.ToInt32(drv["row_index"])]["vazn"]) != 0)
+                    if (dt_rizbar.Rows[Convert.ToInt32(drv["row_index"])]["vazn"] is System.DBNull == false)
                         dt_rizbar.Rows[Convert.ToInt32(drv["row_index"])]["vazn"] = Convert.ToDecimal(dt_rizbar.Rows[Convert.ToInt32(drv["row_index"])]["vazn"]) - Convert.ToDecimal(GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
                     DataRow[] foundRows = dt_rizbar.Select("kala_id=" + GridEX1.CurrentRow.Cells["kala_id"].Value);
                     if (foundRows.Length > 0)
@@ -168,8 +168,8 @@ namespace FruitBox
                             foundRows[0]["vazn"] = Convert.ToDecimal(foundRows[0]["vazn"]) - Convert.ToDecimal(drv["tafazol_vazn"]);
                             CheckForDeleteKharid(foundRows[0]);
                         }
-                        drv["tafazol_vazn"] = 0;
                     }
+                    drv["tafazol_vazn"] = 0;
                 }
             }
             else

@@ -1337,8 +1337,8 @@ namespace FruitBox
       dt = Public_Function.FillData(string.Join(string.Empty, field));
       if (dt.Rows.Count > 0)
       {
+        using (var withBlock = new Frm_DeleteDaryaftPardakht())
         {
-          var withBlock = new Frm_DeleteDaryaftPardakht();
           withBlock.ListDaryaft_Identity = ListDaryaft_Identity;
           withBlock.dt_opr = dt;
           withBlock.ShowDialog();
@@ -1387,8 +1387,8 @@ namespace FruitBox
       GetChackeUsageInPardakhtForPardakht(row, dt);
       if (dt.Rows.Count > 0)
       {
+        using (var withBlock = new Frm_DeleteDaryaftPardakht())
         {
-          var withBlock = new Frm_DeleteDaryaftPardakht();
           withBlock.ListDaryaft_Identity = ListDaryaft_Identity;
           withBlock.dt_opr = dt;
           withBlock.ShowDialog();

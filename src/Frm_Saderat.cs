@@ -159,6 +159,7 @@ namespace FruitBox
                                 if (GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value != DBNull.Value) dt_rizbar.Rows[row_index]["vazn"] = Convert.ToDecimal(dt_rizbar.Rows[row_index]["vazn"]) - Convert.ToDecimal(GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
 
                                 SyncTedad();
+                                Selected_Frm.Dispose();
                             }
                             else
                             {
@@ -167,6 +168,7 @@ namespace FruitBox
                                 GridEX1.EditTextBox.Text = string.Empty;
                                 GridEX1.GetRow().Cells["Kala_ID"].Value = DBNull.Value;
                                 GridEX1.GetRow().Cells["preKala_ID"].Value = Kala_id == null ? (object)DBNull.Value : Kala_id.Value;
+                                Selected_Frm.Dispose();
                                 return;
                             }
                         }
@@ -349,9 +351,9 @@ namespace FruitBox
 
                             if (((DataRowView)GridEX1.CurrentRow.DataRow)["tafazol_vazn"] != DBNull.Value)
                             {
-                                // Unlike the quantity check above, this one compares against 0 and
-                                // not DBNull. A DBNull weight here makes Convert.ToDecimal throw.
-                                if (Convert.ToDecimal(dt_rizbar.Rows[Convert.ToInt32(((DataRowView)GridEX1.CurrentRow.DataRow)["row_index"])]["vazn"]) != 0)
+                                // As with the quantity above, an empty weight is not tracked, and a
+                                // weight that came down to 0 still gets the amount back.
+                                if (dt_rizbar.Rows[Convert.ToInt32(((DataRowView)GridEX1.CurrentRow.DataRow)["row_index"])]["vazn"] != DBNull.Value)
                                 {
                                     dt_rizbar.Rows[Convert.ToInt32(((DataRowView)GridEX1.CurrentRow.DataRow)["row_index"])]["vazn"] = Convert.ToDecimal(dt_rizbar.Rows[Convert.ToInt32(((DataRowView)GridEX1.CurrentRow.DataRow)["row_index"])]["vazn"]) + Convert.ToDecimal(((DataRowView)GridEX1.CurrentRow.DataRow)["tafazol_vazn"]);
                                 }

@@ -15,8 +15,10 @@ namespace FruitBox
 		private void txt_pardakhti_KeyDown(object sender, KeyEventArgs e)
 		{
 			if ((e.KeyCode == Keys.Return)) {
-				if (prevent_enter)
+				if (prevent_enter) {
 					prevent_enter = false;
+					return;
+				}
 				// Moves down only while a next row exists, so Enter on the last row leaves the
 				// selection where it is.
 				if (GridEX1.Row + 1 <= GridEX1.RowCount - 1) {

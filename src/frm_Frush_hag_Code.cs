@@ -62,9 +62,9 @@ namespace FruitBox
 					a_1["tedad"] = Operators.AddObject(a_1["tedad"], tedad);
 				}
 
-				// Weight is given back only to lines that carry a nonzero weight. Count-only lines
-				// stay at zero weight.
-				if (Operators.ConditionalCompareObjectNotEqual(dt_rizbar.Rows[(int)row_index]["vazn"], 0, false))
+				// Weight is given back only to lines that carry a weight (not null), even one that
+				// came down to 0. Count-only lines with no weight stay without one.
+				if (dt_rizbar.Rows[(int)row_index]["vazn"] != DBNull.Value)
 				{
 					if (vazn != null)
 					{
@@ -259,8 +259,8 @@ namespace FruitBox
 							row["tedad"] = Operators.SubtractObject(row["tedad"], dr["tafazol_tedad"]);
 							CheckForDeleteKharid(rows1[0]);
 						}
-						dr["tafazol_tedad"] = 0;
 					}
+					dr["tafazol_tedad"] = 0;
 				}
 			}
 			else
@@ -273,7 +273,7 @@ namespace FruitBox
 
 		/// <summary>
 		/// Same bookkeeping as Subtract_from_kharid_tedad, using vazn_ba_zarf and tafazol_vazn.
-		/// Source lines with zero weight are skipped.
+		/// Source lines with no weight (null) are skipped.
 		/// </summary>
 		private void Subtract_from_kharid_vazn()
 		{
@@ -287,7 +287,7 @@ namespace FruitBox
 				{
 					if (dt_rizbar.Rows.Count > 0)
 					{
-						if (Operators.ConditionalCompareObjectNotEqual(dt_rizbar.Rows[Conversions.ToInteger(dr["row_index"])]["vazn"], 0, false))
+						if (dt_rizbar.Rows[Conversions.ToInteger(dr["row_index"])]["vazn"] != DBNull.Value)
 						{
 							row = dt_rizbar.Rows[Conversions.ToInteger(dr["row_index"])];
 							row["vazn"] = Operators.AddObject(row["vazn"], dr["tafazol_vazn"]);
@@ -296,7 +296,7 @@ namespace FruitBox
 				}
 				if (GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value != DBNull.Value)
 				{
-					if (Operators.ConditionalCompareObjectNotEqual(dt_rizbar.Rows[Conversions.ToInteger(dr["row_index"])]["vazn"], 0, false))
+					if (dt_rizbar.Rows[Conversions.ToInteger(dr["row_index"])]["vazn"] != DBNull.Value)
 					{
 						row = dt_rizbar.Rows[Conversions.ToInteger(dr["row_index"])];
 						row["vazn"] = Operators.SubtractObject(row["vazn"], GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
@@ -328,8 +328,8 @@ namespace FruitBox
 							row["vazn"] = Operators.SubtractObject(row["vazn"], dr["tafazol_vazn"]);
 							CheckForDeleteKharid(rows1[0]);
 						}
-						dr["tafazol_vazn"] = 0;
 					}
+					dr["tafazol_vazn"] = 0;
 				}
 			}
 			else

@@ -100,6 +100,27 @@ namespace FruitBox.Tests
             f.Close();
         }
 
+        // A line's weight that took the whole weight of its parent is still given back: on the next edit, on removal
+        // and when the line changes to goods bought directly.
+        [Fact]
+        public void AWeightThatEmptiedTheParent_IsGivenBackOnEditRemovalAndGoodsChange()
+        {
+            var f = Open(-1);
+            Choose(f, 0, 4, parent: 0);
+            Ui.Type(f.GridEX1, 0, "vazn_ba_zarf", "1000");
+            Ui.Type(f.GridEX1, 0, "vazn_ba_zarf", "500");
+            Assert.Equal(new[] { "1:100:500", "4:0:500", "2:80:900", "3:50:400" }, Rows(f));
+            Ui.Type(f.GridEX1, 0, "vazn_ba_zarf", "1000");
+            Ui.ClickButton(f.GridEX1, "del", 0);
+            Assert.Equal(Seed, Rows(f));
+
+            Choose(f, 0, 4);
+            Ui.Type(f.GridEX1, 0, "vazn_ba_zarf", "1000");
+            Choose(f, 0, 1);
+            Assert.Equal(Seed, Rows(f));
+            f.Close();
+        }
+
         [Fact]
         public void CountTypedBeforeANewlyLinkedGoods_MovesFromTheParentOntoTheAutoRow()
         {
