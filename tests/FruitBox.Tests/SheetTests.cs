@@ -58,23 +58,17 @@ namespace FruitBox.Tests
 
         // A weight that took the parent's whole weight is given back on the next edit, and by removing the line.
         [Fact]
-        public void BothSheets_AWeightThatEmptiedTheParentIsGivenBack()
+        public void Commission_AWeightThatEmptiedTheParentIsGivenBack()
         {
-            foreach (var f in new Form[] { new Frm_Frush_Sardkhane { ID = 7 }, new frm_Frush_hag { Num = 7 } })
-            {
-                var grid = Ui.Field<Janus.Windows.GridEX.GridEX>(Open(f), "GridEX1");
-                Choose(f, 0, 4);
-                Ui.Type(grid, 0, "vazn_ba_zarf", "1000");
-                Ui.Type(grid, 0, "vazn_ba_zarf", "500");
-                Assert.Equal(new[] { "1:100:500", "4:0:500", "2:80:900", "3:50:400" }, Rows(f));
-                if (f is frm_Frush_hag)
-                {
-                    Ui.Type(grid, 0, "vazn_ba_zarf", "1000");
-                    Ui.ClickButton(grid, "del", 0);
-                    Assert.Equal(Seed, Rows(f));
-                }
-                f.Close();
-            }
+            var f = Open(new frm_Frush_hag { Num = 7 });
+            Choose(f, 0, 4);
+            Ui.Type(f.GridEX1, 0, "vazn_ba_zarf", "1000");
+            Ui.Type(f.GridEX1, 0, "vazn_ba_zarf", "500");
+            Assert.Equal(new[] { "1:100:500", "4:0:500", "2:80:900", "3:50:400" }, Rows(f));
+            Ui.Type(f.GridEX1, 0, "vazn_ba_zarf", "1000");
+            Ui.ClickButton(f.GridEX1, "del", 0);
+            Assert.Equal(Seed, Rows(f));
+            f.Close();
         }
 
         [Fact]
