@@ -1,7 +1,6 @@
 namespace FruitBox
 {
 	using System;
-	using System.Collections;
 	using System.Data;
 	using System.Windows.Forms;
 	using Janus.Windows.GridEX;
@@ -24,58 +23,56 @@ namespace FruitBox
 
 			if (!kala_id.HasValue) return;
 			if (!row_index.HasValue) return;
+			// Only the first purchase line with this kala_id is adjusted.
+			kharidRows = dt_rizbar.Select("kala_id=" + kala_id);
+			if (kharidRows.Length > 0)
 			{
-				// Only the first purchase line with this kala_id is adjusted.
-				kharidRows = dt_rizbar.Select("kala_id=" + kala_id);
-				if (kharidRows.Length > 0)
+				if (tedad != null)
 				{
-					if (tedad != null)
-					{
-						kharidRows[0]["tedad"] = Operators.SubtractObject(kharidRows[0]["tedad"], tedad);
-					}
+					kharidRows[0]["tedad"] = Operators.SubtractObject(kharidRows[0]["tedad"], tedad);
+				}
 
-					if (vazn != null)
-					{
-						kharidRows[0]["vazn"] = Operators.SubtractObject(kharidRows[0]["vazn"], vazn);
-					}
+				if (vazn != null)
+				{
+					kharidRows[0]["vazn"] = Operators.SubtractObject(kharidRows[0]["vazn"], vazn);
+				}
 
-					// If the subtraction emptied an auto line, that line is deleted and the rows
-					// below it move up. row_index is then re-pointed at the parent item's line,
-					// taken from dt_kala_to_kala, so the add-back lands on the correct row.
-					if (CheckForDeleteKharid(kharidRows[0]))
+				// If the subtraction emptied an auto line, that line is deleted and the rows
+				// below it move up. row_index is then re-pointed at the parent item's line,
+				// taken from dt_kala_to_kala, so the add-back lands on the correct row.
+				if (CheckForDeleteKharid(kharidRows[0]))
+				{
+					links = dt_kala_to_kala.Select("child_kala_id=" + kala_id);
+					if (links.Length > 0)
 					{
-						links = dt_kala_to_kala.Select("child_kala_id=" + kala_id);
-						if (links.Length > 0)
+						parentKalaId = Conversions.ToInteger(links[0]["parent_kala_id"]);
+						parentRows = dt_rizbar.Select("kala_ID=" + parentKalaId);
+						if (parentRows.Length > 0)
 						{
-							parentKalaId = Conversions.ToInteger(links[0]["parent_kala_id"]);
-							parentRows = dt_rizbar.Select("kala_ID=" + Conversions.ToString(parentKalaId));
-							if (parentRows.Length > 0)
-							{
-								row_index = dt_rizbar.Rows.IndexOf(parentRows[0]);
-							}
+							row_index = dt_rizbar.Rows.IndexOf(parentRows[0]);
 						}
 					}
 				}
-				if (tedad != null)
-				{
-					DataRow a_1 = dt_rizbar.Rows[(int)row_index];
-					a_1["tedad"] = Operators.AddObject(a_1["tedad"], tedad);
-				}
-
-				// Weight is given back only to lines that carry a weight (not null), even one that
-				// came down to 0. Count-only lines with no weight stay without one.
-				if (dt_rizbar.Rows[(int)row_index]["vazn"] != DBNull.Value)
-				{
-					if (vazn != null)
-					{
-						DataRow a_2 = dt_rizbar.Rows[(int)row_index];
-						a_2["vazn"] = Operators.AddObject(a_2["vazn"], vazn);
-					}
-				}
-
-				// Runs after both columns are restored, so the sync sees the final values.
-				SyncTedad();
 			}
+			if (tedad != null)
+			{
+				DataRow row = dt_rizbar.Rows[(int)row_index];
+				row["tedad"] = Operators.AddObject(row["tedad"], tedad);
+			}
+
+			// Weight is given back only to lines that carry a weight (not null), even one that
+			// came down to 0. Count-only lines with no weight stay without one.
+			if (dt_rizbar.Rows[(int)row_index]["vazn"] != DBNull.Value)
+			{
+				if (vazn != null)
+				{
+					DataRow row = dt_rizbar.Rows[(int)row_index];
+					row["vazn"] = Operators.AddObject(row["vazn"], vazn);
+				}
+			}
+
+			// Runs after both columns are restored, so the sync sees the final values.
+			SyncTedad();
 		}
 
 		/// <summary>
@@ -85,33 +82,21 @@ namespace FruitBox
 		/// </summary>
 		private void Re_Index()
 		{
-			IEnumerator enumerator = default;
 			DataRow[] parentRows;
 			int parentIndex;
-			DataRow link;
 			DataRow[] childRows;
-			try
+			foreach (DataRow link in dt_kala_to_kala.Rows)
 			{
-				enumerator = dt_kala_to_kala.Rows.GetEnumerator();
-				while (enumerator.MoveNext())
+				parentRows = dt_rizbar.Select("kala_id=" + link["parent_kala_id"]);
+				if (parentRows.Length > 0)
 				{
-					link = (DataRow)enumerator.Current;
-					parentRows = dt_rizbar.Select(Conversions.ToString(Operators.ConcatenateObject("kala_id=", link["parent_kala_id"])));
-					if (parentRows.Length > 0)
+					parentIndex = dt_rizbar.Rows.IndexOf(parentRows[0]);
+					childRows = ((DataTable)GridEX1.DataSource).Select("kala_ID=" + link["child_kala_id"]);
+					foreach (DataRow row in childRows)
 					{
-						parentIndex = dt_rizbar.Rows.IndexOf(parentRows[0]);
-						childRows = ((DataTable)GridEX1.DataSource).Select(Conversions.ToString(Operators.ConcatenateObject("kala_ID=", link["child_kala_id"])));
-						foreach (DataRow row in childRows)
-						{
-							row["row_index"] = parentIndex;
-						}
+						row["row_index"] = parentIndex;
 					}
-
 				}
-			}
-			finally
-			{
-				if (enumerator is IDisposable) ((IDisposable)enumerator).Dispose();
 			}
 		}
 
@@ -123,18 +108,18 @@ namespace FruitBox
 		private bool CheckForDeleteKharid(DataRow row)
 		{
 			if (row["auto"] == DBNull.Value) return false;
-			bool v1 = false, v2 = false;
+			bool tedad_0 = false, vazn_0 = false;
 			if (row["tedad"] == DBNull.Value)
-				v1 = true;
+				tedad_0 = true;
 			else if (Operators.ConditionalCompareObjectEqual(row["tedad"], 0, false))
-				v1 = true;
+				tedad_0 = true;
 
 			if (row["vazn"] == DBNull.Value)
-				v2 = true;
+				vazn_0 = true;
 			else if (Operators.ConditionalCompareObjectEqual(row["vazn"], 0, false))
-				v2 = true;
+				vazn_0 = true;
 
-			if (v1 & v2)
+			if (tedad_0 && vazn_0)
 			{
 				var dt = row.Table;
 				row.Delete();
@@ -150,21 +135,10 @@ namespace FruitBox
 		/// </summary>
 		private bool Is_In_Kharid_auto(long kala_ID)
 		{
-			IEnumerator enumerator = default;
-			DataRow dr;
-			try
+			foreach (DataRow dr in dt_rizbar.Rows)
 			{
-				enumerator = dt_rizbar.Rows.GetEnumerator();
-				while (enumerator.MoveNext())
-				{
-					dr = (DataRow)enumerator.Current;
-					if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectEqual(dr["kala_ID"], kala_ID, false), dr["auto"] != DBNull.Value)))
-						return true;
-				}
-			}
-			finally
-			{
-				if (enumerator is IDisposable) ((IDisposable)enumerator).Dispose();
+				if (Operators.ConditionalCompareObjectEqual(dr["kala_ID"], kala_ID, false) && dr["auto"] != DBNull.Value)
+					return true;
 			}
 			return false;
 		}
@@ -175,22 +149,11 @@ namespace FruitBox
 		/// </summary>
 		private bool Is_In_Kharid(long kala_ID)
 		{
-			IEnumerator enumerator = default;
-			DataRow dr;
 			if (dt_rizbar == null) return false;
-			try
+			foreach (DataRow dr in dt_rizbar.Rows)
 			{
-				enumerator = dt_rizbar.Rows.GetEnumerator();
-				while (enumerator.MoveNext())
-				{
-					dr = (DataRow)enumerator.Current;
-					if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectEqual(dr["kala_ID"], kala_ID, false), dr["auto"] == DBNull.Value)))
-						return true;
-				}
-			}
-			finally
-			{
-				if (enumerator is IDisposable) ((IDisposable)enumerator).Dispose();
+				if (Operators.ConditionalCompareObjectEqual(dr["kala_ID"], kala_ID, false) && dr["auto"] == DBNull.Value)
+					return true;
 			}
 			return false;
 		}
@@ -204,7 +167,7 @@ namespace FruitBox
 		private void Subtract_from_kharid_tedad()
 		{
 			DataRowView dr = (DataRowView)GridEX1.CurrentRow.DataRow;
-			DataRow[] rows1;
+			DataRow[] ownRows;
 			DataRow row;
 			if (dr["row_index"] != DBNull.Value)
 			{
@@ -226,17 +189,15 @@ namespace FruitBox
 					{
 						row = dt_rizbar.Rows[Conversions.ToInteger(dr["row_index"])];
 						row["tedad"] = Operators.SubtractObject(row["tedad"], GridEX1.CurrentRow.Cells["tedad"].Value);
-						rows1 = dt_rizbar.Select("kala_id=" + GridEX1.CurrentRow.Cells["kala_id"].Value);
-						if (rows1.Length > 0)
+						ownRows = dt_rizbar.Select("kala_id=" + GridEX1.CurrentRow.Cells["kala_id"].Value);
+						if (ownRows.Length > 0)
 						{
 							if (dr["tafazol_tedad"] != DBNull.Value)
 							{
-								row = rows1[0];
-								row["tedad"] = Operators.SubtractObject(row["tedad"], dr["tafazol_tedad"]);
+								ownRows[0]["tedad"] = Operators.SubtractObject(ownRows[0]["tedad"], dr["tafazol_tedad"]);
 							}
 
-							row = rows1[0];
-							row["tedad"] = Operators.AddObject(row["tedad"], GridEX1.CurrentRow.Cells["tedad"].Value);
+							ownRows[0]["tedad"] = Operators.AddObject(ownRows[0]["tedad"], GridEX1.CurrentRow.Cells["tedad"].Value);
 						}
 
 						dr["tafazol_tedad"] = GridEX1.CurrentRow.Cells["tedad"].Value;
@@ -250,14 +211,13 @@ namespace FruitBox
 				{
 					// When the cell is cleared, the previous amount comes off the item's own line,
 					// which may delete it. The stored amount is then reset to 0.
-					rows1 = dt_rizbar.Select("kala_id=" + GridEX1.CurrentRow.Cells["kala_id"].Value);
-					if (rows1.Length > 0)
+					ownRows = dt_rizbar.Select("kala_id=" + GridEX1.CurrentRow.Cells["kala_id"].Value);
+					if (ownRows.Length > 0)
 					{
 						if (dr["tafazol_tedad"] != DBNull.Value)
 						{
-							row = rows1[0];
-							row["tedad"] = Operators.SubtractObject(row["tedad"], dr["tafazol_tedad"]);
-							CheckForDeleteKharid(rows1[0]);
+							ownRows[0]["tedad"] = Operators.SubtractObject(ownRows[0]["tedad"], dr["tafazol_tedad"]);
+							CheckForDeleteKharid(ownRows[0]);
 						}
 					}
 					dr["tafazol_tedad"] = 0;
@@ -278,7 +238,7 @@ namespace FruitBox
 		private void Subtract_from_kharid_vazn()
 		{
 			DataRowView dr = (DataRowView)GridEX1.CurrentRow.DataRow;
-			DataRow[] rows1;
+			DataRow[] ownRows;
 			DataRow row;
 			if (dr["row_index"] != DBNull.Value)
 			{
@@ -302,31 +262,28 @@ namespace FruitBox
 						row["vazn"] = Operators.SubtractObject(row["vazn"], GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
 					}
 
-					rows1 = dt_rizbar.Select("kala_id=" + GridEX1.CurrentRow.Cells["kala_id"].Value);
-					if (rows1.Length > 0)
+					ownRows = dt_rizbar.Select("kala_id=" + GridEX1.CurrentRow.Cells["kala_id"].Value);
+					if (ownRows.Length > 0)
 					{
 						if (dr["tafazol_vazn"] != DBNull.Value)
 						{
-							row = rows1[0];
-							row["vazn"] = Operators.SubtractObject(row["vazn"], dr["tafazol_vazn"]);
+							ownRows[0]["vazn"] = Operators.SubtractObject(ownRows[0]["vazn"], dr["tafazol_vazn"]);
 						}
 
-						row = rows1[0];
-						row["vazn"] = Operators.AddObject(row["vazn"], GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
+						ownRows[0]["vazn"] = Operators.AddObject(ownRows[0]["vazn"], GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
 					}
 
 					dr["tafazol_vazn"] = GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value;
 				}
 				else
 				{
-					rows1 = dt_rizbar.Select("kala_id=" + GridEX1.CurrentRow.Cells["kala_id"].Value);
-					if (rows1.Length > 0)
+					ownRows = dt_rizbar.Select("kala_id=" + GridEX1.CurrentRow.Cells["kala_id"].Value);
+					if (ownRows.Length > 0)
 					{
 						if (dr["tafazol_vazn"] != DBNull.Value)
 						{
-							row = rows1[0];
-							row["vazn"] = Operators.SubtractObject(row["vazn"], dr["tafazol_vazn"]);
-							CheckForDeleteKharid(rows1[0]);
+							ownRows[0]["vazn"] = Operators.SubtractObject(ownRows[0]["vazn"], dr["tafazol_vazn"]);
+							CheckForDeleteKharid(ownRows[0]);
 						}
 					}
 					dr["tafazol_vazn"] = 0;
