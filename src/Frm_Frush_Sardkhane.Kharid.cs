@@ -14,12 +14,12 @@ namespace FruitBox
         {
             foreach (DataRow row_kala_to_kala in dt_kala_to_kala.Rows)
             {
-                DataRow[] rows_tekrari = dt_rizbar.Select("kala_id=" + row_kala_to_kala["parent_kala_id"]);
-                if (rows_tekrari.Length > 0)
+                DataRow[] parent_rows = dt_rizbar.Select("kala_id=" + row_kala_to_kala["parent_kala_id"]);
+                if (parent_rows.Length > 0)
                 {
-                    int index = dt_rizbar.Rows.IndexOf(rows_tekrari[0]);
-                    DataRow[] rows_sathalparent = ((DataTable)GridEX1.DataSource).Select("kala_ID=" + row_kala_to_kala["child_kala_id"]);
-                    foreach (DataRow row in rows_sathalparent)
+                    int index = dt_rizbar.Rows.IndexOf(parent_rows[0]);
+                    DataRow[] child_rows = ((DataTable)GridEX1.DataSource).Select("kala_ID=" + row_kala_to_kala["child_kala_id"]);
+                    foreach (DataRow row in child_rows)
                         row["row_index"] = index;
                 }
             }

@@ -3,7 +3,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Data;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 
@@ -176,11 +175,8 @@ namespace FruitBox
 
             foreach (DataRow row in dt_rizbar.Rows)
             {
-                bool cond_1 = Conversions.ToBoolean(
-                    Operators.AndObject(Operators.CompareObjectEqual(row["kala_ID"], kala_ID, false),
-                        !(row["auto"] == DBNull.Value)));
-
-                if (cond_1)
+                if (Operators.ConditionalCompareObjectEqual(row["kala_ID"], kala_ID, false) &&
+                    !(row["auto"] == DBNull.Value))
                     return true;
             }
 
@@ -198,11 +194,8 @@ namespace FruitBox
 
             foreach (DataRow row in dt_rizbar.Rows)
             {
-                bool cond_1 = Conversions.ToBoolean(Operators.AndObject(
-                    Operators.CompareObjectEqual(row["kala_ID"], kala_ID, false),
-                    (row["auto"] == DBNull.Value))); //auto=null
-
-                if (cond_1)
+                if (Operators.ConditionalCompareObjectEqual(row["kala_ID"], kala_ID, false) &&
+                    (row["auto"] == DBNull.Value)) //auto=null
                     return true;
             }
 
@@ -261,10 +254,10 @@ namespace FruitBox
                             result_row[0]["tedad"] = Operators.AddObject(result_row[0]["tedad"],
                                 GridEX1.CurrentRow.Cells["tedad"].Value);
                         }
-                        row["tafazol_tedad"] = RuntimeHelpers.GetObjectValue(GridEX1.CurrentRow.Cells["tedad"].Value);
+                        row["tafazol_tedad"] = GridEX1.CurrentRow.Cells["tedad"].Value;
                     }
                     else
-                        row["tafazol_tedad"] = RuntimeHelpers.GetObjectValue(GridEX1.CurrentRow.Cells["tedad"].Value);
+                        row["tafazol_tedad"] = GridEX1.CurrentRow.Cells["tedad"].Value;
                     
                 }
                 else
@@ -288,7 +281,7 @@ namespace FruitBox
             {
                 // With no linked purchase row, the entered count is only remembered, to be used as
                 // the previous amount on a later edit.
-                row["tafazol_tedad"] = RuntimeHelpers.GetObjectValue(GridEX1.CurrentRow.Cells["tedad"].Value);
+                row["tafazol_tedad"] = GridEX1.CurrentRow.Cells["tedad"].Value;
             }
         }
 
@@ -343,7 +336,7 @@ namespace FruitBox
                         result_row[0]["vazn"] = Operators.AddObject(result_row[0]["vazn"],
                             GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
                     }
-                    row["tafazol_vazn"] = RuntimeHelpers.GetObjectValue(GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
+                    row["tafazol_vazn"] = GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value;
                 }
                 else
                 {
@@ -365,7 +358,7 @@ namespace FruitBox
             }
             else
             {
-                row["tafazol_vazn"] = RuntimeHelpers.GetObjectValue(GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value);
+                row["tafazol_vazn"] = GridEX1.CurrentRow.Cells["vazn_ba_zarf"].Value;
             }
         }
 

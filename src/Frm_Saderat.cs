@@ -56,9 +56,8 @@ namespace FruitBox
                         // goods this one is derived from.
                         if (Get_Parent_Kala_Index_IN_Kharid(Convert.ToInt64(frm.SelectedRow["ID"])) == -1)
                         {
-                            Frm_Select_Kala_To_Kala Frm = new Frm_Select_Kala_To_Kala();
-                            Frm.Dt_Kharid = dt_rizbar;
-                            Frm_Select_Kala_To_Kala Selected_Frm = Frm;
+                            Frm_Select_Kala_To_Kala Selected_Frm = new Frm_Select_Kala_To_Kala();
+                            Selected_Frm.Dt_Kharid = dt_rizbar;
                             Selected_Frm.GridEX1.RootTable.Columns["vazn_ba_zarf"].DataMember = "vazn";
 
                             if (Selected_Frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -462,38 +461,35 @@ namespace FruitBox
         /// </summary>
         private void Calc()
         {
-            int Tedad = (GridEX1.GetRow().Cells["Tedad"].Value != DBNull.Value && GridEX1.GetRow().Cells["Tedad"].Value != null) ? 1 : 0;
-            decimal? Sum = null;
+            bool HasTedad = GridEX1.GetRow().Cells["Tedad"].Value != DBNull.Value && GridEX1.GetRow().Cells["Tedad"].Value != null;
+            decimal? Tedad = null;
             decimal? Vazn = null, Zarf = null;
-            if (Tedad != 0)
+            if (HasTedad)
             {
                 // The cast to decimal? assumes the grid cells hold decimal values. Any other boxed
                 // numeric type throws an InvalidCastException.
-                decimal? mysum = (decimal?)GridEX1.GetRow().Cells["Tedad"].Value;
-                Sum = mysum;
+                Tedad = (decimal?)GridEX1.GetRow().Cells["Tedad"].Value;
             }
 
-            int NZarf = (GridEX1.GetRow().Cells["Zarf"].Value != DBNull.Value && GridEX1.GetRow().Cells["Zarf"].Value != null) ? 1 : 0;
-            if (NZarf != 0)
+            bool HasZarf = GridEX1.GetRow().Cells["Zarf"].Value != DBNull.Value && GridEX1.GetRow().Cells["Zarf"].Value != null;
+            if (HasZarf)
             {
-                decimal? mysum = (decimal?)GridEX1.GetRow().Cells["Zarf"].Value;
-                Zarf = mysum;
+                Zarf = (decimal?)GridEX1.GetRow().Cells["Zarf"].Value;
             }
 
-            int NWeight = (GridEX1.GetRow().Cells["vazn_ba_zarf"].Value != DBNull.Value && GridEX1.GetRow().Cells["vazn_ba_zarf"].Value != null) ? 1 : 0;
-            if (NWeight != 0)
+            bool HasVazn = GridEX1.GetRow().Cells["vazn_ba_zarf"].Value != DBNull.Value && GridEX1.GetRow().Cells["vazn_ba_zarf"].Value != null;
+            if (HasVazn)
             {
-                decimal? mysum = (decimal?)GridEX1.GetRow().Cells["vazn_ba_zarf"].Value;
-                Vazn = mysum;
+                Vazn = (decimal?)GridEX1.GetRow().Cells["vazn_ba_zarf"].Value;
             }
 
-            if (Vazn != null && Sum != null && Zarf != null)
+            if (Vazn != null && Tedad != null && Zarf != null)
             {
                 // If the containers weigh as much as the gross weight or more, the container
                 // weight is cleared and the gross weight is used as net. For example 10 × 2 = 20
                 // against a gross of 18 gives a net of 18. The container total is then summed
                 // again because a cell was cleared.
-                if ((Zarf * Sum) >= Vazn)
+                if ((Zarf * Tedad) >= Vazn)
                 {
                     GridEX1.CurrentRow.Cells["Zarf"].Value = DBNull.Value;
                     GridEX1.CurrentRow.Cells["vazn_kol"].Value = Vazn;
@@ -503,12 +499,12 @@ namespace FruitBox
                 {
                     // For example a gross of 120 with 10 containers of 1.5 gives 120 - 15 = 105.
                     // The value is stored as formatted text without trailing zeros.
-                    GridEX1.CurrentRow.Cells["vazn_kol"].Value = (Vazn - (Sum * Zarf)).Value.ToString("0.############################");
+                    GridEX1.CurrentRow.Cells["vazn_kol"].Value = (Vazn - (Tedad * Zarf)).Value.ToString("0.############################");
                 }
             }
             // When the count or the container weight is missing, net equals gross. When the gross
             // weight is missing too, vazn_kol keeps its earlier value.
-            if (Sum == null || Zarf == null)
+            if (Tedad == null || Zarf == null)
             {
                 if (Vazn != null) GridEX1.CurrentRow.Cells["vazn_kol"].Value = Vazn;
             }
