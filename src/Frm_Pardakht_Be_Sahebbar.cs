@@ -74,9 +74,9 @@ namespace FruitBox
 
     public Frm_Pardakht_Be_Sahebbar()
     {
-      FormClosing += Frm_DaryaftCheck_FormClosing;
-      KeyDown += Frm_DaryaftCheck_KeyDown;
-      Load += Frm_DaryaftCheck_Load;
+      FormClosing += Frm_Pardakht_Be_Sahebbar_FormClosing;
+      KeyDown += Frm_Pardakht_Be_Sahebbar_KeyDown;
+      Load += Frm_Pardakht_Be_Sahebbar_Load;
       InitializeComponent();
     }
 
@@ -956,37 +956,34 @@ namespace FruitBox
       dt.AcceptChanges();
       foreach (var row in GridEX2.GetRows())
       {
+        if (row.Cells["mablagh"].Value.ToString() == string.Empty)
         {
-          var withBlock = row;
-          if (withBlock.Cells["mablagh"].Value.ToString() == string.Empty)
-          {
-            Public_Function.GridRaiseSoftError(GridEX2, row, "Mablagh", "مبلغ چک را وارد کنید");
-            return false;
-          }
+          Public_Function.GridRaiseSoftError(GridEX2, row, "Mablagh", "مبلغ چک را وارد کنید");
+          return false;
+        }
 
-          if (withBlock.Cells["Sh_Check"].Value.ToString() == string.Empty)
-          {
-            Public_Function.GridRaiseSoftError(GridEX2, row, "Sh_Check", "شماره چک را وارد کنید");
-            return false;
-          }
+        if (row.Cells["Sh_Check"].Value.ToString() == string.Empty)
+        {
+          Public_Function.GridRaiseSoftError(GridEX2, row, "Sh_Check", "شماره چک را وارد کنید");
+          return false;
+        }
 
-          if (withBlock.Cells["Check_Sarresid_Fa"].Value.ToString() == string.Empty)
-          {
-            Public_Function.GridRaiseSoftError(GridEX2, row, "Check_Sarresid_Fa", "تاریخ چک را وارد کنید");
-            return false;
-          }
+        if (row.Cells["Check_Sarresid_Fa"].Value.ToString() == string.Empty)
+        {
+          Public_Function.GridRaiseSoftError(GridEX2, row, "Check_Sarresid_Fa", "تاریخ چک را وارد کنید");
+          return false;
+        }
 
-          if (!Public_Function.IsValidShamsiDate(Conversions.ToString(withBlock.Cells["Check_Sarresid_Fa"].Value)))
-          {
-            Public_Function.GridRaiseSoftError(GridEX2, row, "Check_Sarresid_Fa", "تاریخ چک معتبر نمیباشد");
-            return false;
-          }
+        if (!Public_Function.IsValidShamsiDate(Conversions.ToString(row.Cells["Check_Sarresid_Fa"].Value)))
+        {
+          Public_Function.GridRaiseSoftError(GridEX2, row, "Check_Sarresid_Fa", "تاریخ چک معتبر نمیباشد");
+          return false;
+        }
 
-          if (withBlock.Cells["BankHesab_Id"].Value == DBNull.Value)
-          {
-            Public_Function.GridRaiseSoftError(GridEX2, row, "BankHesab_Name", "حساب بانکی را مشخص فرمائید");
-            return false;
-          }
+        if (row.Cells["BankHesab_Id"].Value == DBNull.Value)
+        {
+          Public_Function.GridRaiseSoftError(GridEX2, row, "BankHesab_Name", "حساب بانکی را مشخص فرمائید");
+          return false;
         }
       }
 
@@ -1099,7 +1096,7 @@ namespace FruitBox
       return true;
     }
 
-    private void Frm_DaryaftCheck_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+    private void Frm_Pardakht_Be_Sahebbar_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
       Pardakhti.Mablagh_Naghd = txt_naghd.Text;
       Pardakhti.Mablagh_Kart_Be_Kart = txt_cart.Text;
@@ -1109,7 +1106,7 @@ namespace FruitBox
         e.Cancel = true;
     }
 
-    private void Frm_DaryaftCheck_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+    private void Frm_Pardakht_Be_Sahebbar_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
     {
       if (e.KeyCode == System.Windows.Forms.Keys.Escape)
         Close();
@@ -1117,7 +1114,7 @@ namespace FruitBox
         Check_Print();
     }
 
-    private void Frm_DaryaftCheck_Load(object sender, System.EventArgs e)
+    private void Frm_Pardakht_Be_Sahebbar_Load(object sender, System.EventArgs e)
     {
       txt_moshtari.Text = Moshtari_Name;
       Text = Text + " " + Moshtari_Name;
@@ -1165,7 +1162,7 @@ namespace FruitBox
       mydt.Columns.Add(new System.Data.DataColumn("daryaft_identity", typeof(int)));
       if (frmCheck_Select.ShowDialog(mydt, null, "پرداخت چک - انتخاب چک") == System.Windows.Forms.DialogResult.OK)
       {
-        if (Microsoft.VisualBasic.CompilerServices.Operators.ConditionalCompareObjectGreater(frmCheck_Select.SelectedRow["Mablagh"], (object)txt_naghd.Value, false))
+        if (Microsoft.VisualBasic.CompilerServices.Operators.ConditionalCompareObjectGreater(frmCheck_Select.SelectedRow["Mablagh"], txt_naghd.Value, false))
         {
           Public_Function.ShowMessage("مبلغ چک بیشتر از مبلغ کل میباشد", MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, null);
           return;
@@ -1228,30 +1225,29 @@ namespace FruitBox
 
     private void GetSum()
     {
-      long jam_4 = 0L;
-      for (int i = 0, loopTo = Conversions.ToInteger(GridEX1.RowCount - 1); i <= loopTo; i++)
+      long jam = 0L;
+      for (int i = 0; i <= GridEX1.RowCount - 1; i++)
       {
         if (!(GridEX1.GetRow(i).Cells["Mablagh"].Value == DBNull.Value))
-          jam_4 = Conversions.ToLong(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(jam_4, GridEX1.GetRow(i).Cells["Mablagh"].Value));
+          jam = Conversions.ToLong(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(jam, GridEX1.GetRow(i).Cells["Mablagh"].Value));
       }
 
-      for (int i = 0, loopTo1 = Conversions.ToInteger(GridEX2.RowCount - 1); i <= loopTo1; i++)
+      for (int i = 0; i <= GridEX2.RowCount - 1; i++)
       {
         if (!(GridEX2.GetRow(i).Cells["Mablagh"].Value == DBNull.Value))
-          jam_4 = Conversions.ToLong(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(jam_4, GridEX2.GetRow(i).Cells["Mablagh"].Value));
+          jam = Conversions.ToLong(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(jam, GridEX2.GetRow(i).Cells["Mablagh"].Value));
       }
 
-      lbl_jamcheck.Text = Public_Function.ToFarsi(Strings.FormatNumber(jam_4, 0, Microsoft.VisualBasic.TriState.False, Microsoft.VisualBasic.TriState.False, Microsoft.VisualBasic.TriState.True));
+      lbl_jamcheck.Text = Public_Function.ToFarsi(Strings.FormatNumber(jam, 0, Microsoft.VisualBasic.TriState.False, Microsoft.VisualBasic.TriState.False, Microsoft.VisualBasic.TriState.True));
     }
 
     private void GridEX1_CellEdited(object sender, Janus.Windows.GridEX.ColumnActionEventArgs e)
     {
-      var withBlock = txt_naghd;
       if (e.Column.Key.ToLower() == "sh_check")
       {
         GetSum();
         if (GridEX1.CurrentRow.Cells["mablagh"].Value != null)
-          withBlock.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.SubtractObject(withBlock.Text, GridEX1.CurrentRow.Cells["mablagh"].Value));
+          txt_naghd.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.SubtractObject(txt_naghd.Text, GridEX1.CurrentRow.Cells["mablagh"].Value));
       }
     }
 
@@ -1300,7 +1296,7 @@ namespace FruitBox
       }
     }
 
-    private void GetChackeUsageInPardakhtForPardakht(Janus.Windows.GridEX.GridEXRow row, System.Data.DataTable dt2)
+    private void GetCheckUsageInPardakhtForPardakht(Janus.Windows.GridEX.GridEXRow row, System.Data.DataTable dt2)
     {
     }
 
@@ -1337,11 +1333,11 @@ namespace FruitBox
       dt = Public_Function.FillData(string.Join(string.Empty, field));
       if (dt.Rows.Count > 0)
       {
-        using (var withBlock = new Frm_DeleteDaryaftPardakht())
+        using (var frm_usage = new Frm_DeleteDaryaftPardakht())
         {
-          withBlock.ListDaryaft_Identity = ListDaryaft_Identity;
-          withBlock.dt_opr = dt;
-          withBlock.ShowDialog();
+          frm_usage.ListDaryaft_Identity = ListDaryaft_Identity;
+          frm_usage.dt_opr = dt;
+          frm_usage.ShowDialog();
         }
 
         return false;
@@ -1384,14 +1380,14 @@ namespace FruitBox
       field[4] = ")";
       field[5] = q_id;
       dt = Public_Function.FillData(string.Join(string.Empty, field));
-      GetChackeUsageInPardakhtForPardakht(row, dt);
+      GetCheckUsageInPardakhtForPardakht(row, dt);
       if (dt.Rows.Count > 0)
       {
-        using (var withBlock = new Frm_DeleteDaryaftPardakht())
+        using (var frm_usage = new Frm_DeleteDaryaftPardakht())
         {
-          withBlock.ListDaryaft_Identity = ListDaryaft_Identity;
-          withBlock.dt_opr = dt;
-          withBlock.ShowDialog();
+          frm_usage.ListDaryaft_Identity = ListDaryaft_Identity;
+          frm_usage.dt_opr = dt;
+          frm_usage.ShowDialog();
         }
       }
       else if (Public_Function.ShowMessage("آیا مایل به حذف ردیف مورد نظر میباشید؟", MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, null) == System.Windows.Forms.DialogResult.Yes)
@@ -1402,8 +1398,7 @@ namespace FruitBox
           if (!(GridEX1.GetRow().Cells["daryaft_identity"].Value == DBNull.Value))
             Delete_Listdaryaft(Conversions.ToInteger(GridEX1.GetRow().Cells["daryaft_identity"].Value));
           Update_MablaghNaghd(GridEX1.CurrentRow);
-          var withBlock = txt_naghd;
-          withBlock.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(withBlock.Text, GridEX1.CurrentRow.Cells["mablagh"].Value));
+          txt_naghd.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(txt_naghd.Text, GridEX1.CurrentRow.Cells["mablagh"].Value));
           GridEX1.CurrentRow.Delete();
           ((System.Data.DataTable)GridEX1.DataSource).AcceptChanges();
           GetSum();
@@ -1459,14 +1454,10 @@ namespace FruitBox
       FruitBox.My.MyProject.Forms.Form_Main.Dialog_ShowForm(frm);
       if (!(frm.ShomareBarg == null))
       {
-        {
-          var withBlock = GridEX2.CurrentRow;
-          withBlock.Cells["Sh_Check"].Value = frm.ShomareBarg;
-          withBlock.Cells["CheckBarg_ID"].Value = frm.ID;
-          withBlock.Cells["BankHesab_Name"].Value = frm.BankHesab_Name;
-          withBlock.Cells["BankHesab_ID"].Value = frm.BankHesab_ID;
-        }
-
+        GridEX2.CurrentRow.Cells["Sh_Check"].Value = frm.ShomareBarg;
+        GridEX2.CurrentRow.Cells["CheckBarg_ID"].Value = frm.ID;
+        GridEX2.CurrentRow.Cells["BankHesab_Name"].Value = frm.BankHesab_Name;
+        GridEX2.CurrentRow.Cells["BankHesab_ID"].Value = frm.BankHesab_ID;
         GridEX2.Col += 1;
       }
     }
@@ -1508,13 +1499,11 @@ namespace FruitBox
 
     private void Del_DasteCheck()
     {
-      bool h;
       if (GridEX2.CurrentRow.RowType == Janus.Windows.GridEX.RowType.Record)
       {
         if (((System.Data.DataRowView)GridEX2.CurrentRow.DataRow)["ID"] == DBNull.Value)
         {
-          var withBlock = txt_naghd;
-          withBlock.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(withBlock.Text, GridEX2.CurrentRow.Cells["mablagh"].Value));
+          txt_naghd.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(txt_naghd.Text, GridEX2.CurrentRow.Cells["mablagh"].Value));
           GridEX2.CurrentRow.Delete();
           ((System.Data.DataTable)GridEX2.DataSource).AcceptChanges();
           GetSum();
@@ -1524,13 +1513,11 @@ namespace FruitBox
         }
         else if (Public_Function.ShowMessage("آیا مایل به حذف پرداخت چک میباشید؟", MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, null) == System.Windows.Forms.DialogResult.Yes)
         {
-          h = GetDasteCheckUsage(GridEX2.CurrentRow);
-          if (h == true)
+          if (GetDasteCheckUsage(GridEX2.CurrentRow))
           {
             Del_CheckBarg();
             Update_MablaghNaghd(GridEX2.CurrentRow);
-            var withBlock = txt_naghd;
-            withBlock.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(withBlock.Text, GridEX2.CurrentRow.Cells["mablagh"].Value));
+            txt_naghd.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(txt_naghd.Text, GridEX2.CurrentRow.Cells["mablagh"].Value));
             GridEX2.CurrentRow.Delete();
             ((System.Data.DataTable)GridEX2.DataSource).AcceptChanges();
             GetSum();
@@ -1545,8 +1532,7 @@ namespace FruitBox
       {
         if (!(GridEX2.CurrentRow.Cells["mablagh"].Value == null))
         {
-          var withBlock = txt_naghd;
-          withBlock.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(withBlock.Text, GridEX2.CurrentRow.Cells["mablagh"].Value));
+          txt_naghd.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(txt_naghd.Text, GridEX2.CurrentRow.Cells["mablagh"].Value));
         }
 
         GridEX2.CancelCurrentEdit();
@@ -1561,7 +1547,7 @@ namespace FruitBox
     {
       System.Data.DataTable dt2;
       Frm_Check_Print frm;
-      if ((object)GridEX2.CurrentRow == null)
+      if (GridEX2.CurrentRow == null)
         return;
       if (!ValidateCurrentGridRow(GridEX2.CurrentRow.Position))
       {
@@ -1605,7 +1591,6 @@ namespace FruitBox
 
     private void GridEX2_CellEdited(object sender, Janus.Windows.GridEX.ColumnActionEventArgs e)
     {
-      var withBlock = txt_naghd;
       if (GridEX2.CurrentRow.Cells["mablagh"].Value == DBNull.Value)
         return;
       if (e.Column.Position == GridEX2.RootTable.Columns["mablagh"].Position)
@@ -1616,12 +1601,12 @@ namespace FruitBox
           {
             GridEX2.CurrentRow.Cells["Mablagh"].Value = DBNull.Value;
             GridEX2.Col = GridEX2.RootTable.Columns["mablagh"].Position;
-            withBlock.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(withBlock.Text, GridEX2.CurrentRow.Cells["mablagh2"].Value));
+            txt_naghd.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(txt_naghd.Text, GridEX2.CurrentRow.Cells["mablagh2"].Value));
             GridEX2.CurrentRow.Cells["mablagh2"].Value = null;
             return;
           }
 
-          withBlock.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(withBlock.Text, GridEX2.CurrentRow.Cells["mablagh2"].Value));
+          txt_naghd.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.AddObject(txt_naghd.Text, GridEX2.CurrentRow.Cells["mablagh2"].Value));
           GridEX2.CurrentRow.Cells["mablagh2"].Value = GridEX2.CurrentRow.Cells["mablagh"].Value;
         }
         else if (Microsoft.VisualBasic.CompilerServices.Operators.ConditionalCompareObjectGreater(GridEX2.CurrentRow.Cells["mablagh"].Value, txt_naghd.Value, false))
@@ -1636,7 +1621,7 @@ namespace FruitBox
         }
 
         if (GridEX2.CurrentRow.Cells["mablagh"].Value != null)
-          withBlock.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.SubtractObject(withBlock.Text, GridEX2.CurrentRow.Cells["mablagh"].Value));
+          txt_naghd.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.Operators.SubtractObject(txt_naghd.Text, GridEX2.CurrentRow.Cells["mablagh"].Value));
       }
     }
 

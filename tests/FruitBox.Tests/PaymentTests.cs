@@ -108,7 +108,7 @@ namespace FruitBox.Tests
                 d.txt_naghd.PerformButtonClick();
                 cart = d.txt_cart.Text + d.txt_kart_bankhesab.Text;
                 naghd = d.txt_naghd.Text;
-                Ui.Call(d, "Frm_DaryaftCheck_KeyDown", d, new KeyEventArgs(Keys.Escape));
+                Ui.Call(d, "Frm_Pardakht_Be_Sahebbar_KeyDown", d, new KeyEventArgs(Keys.Escape));
             });
             Assert.Equal(2200000L, sum);
             Assert.Equal("", cart);
