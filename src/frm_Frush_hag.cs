@@ -14,7 +14,7 @@ namespace FruitBox
 	{
 		private void txt_pardakhti_KeyDown(object sender, KeyEventArgs e)
 		{
-			if ((e.KeyCode == Keys.Return)) {
+			if (e.KeyCode == Keys.Return) {
 				if (prevent_enter) {
 					prevent_enter = false;
 					return;
@@ -35,9 +35,9 @@ namespace FruitBox
 		private void ButtonItem20_Click(System.Object sender, System.EventArgs e)
 		{
 
-			Frm_Enteghal N = new Frm_Enteghal();
-			N.Furush_Num = Num;
-			My.MyProject.Forms.Form_Main.Dialog_ShowForm(N);
+			Frm_Enteghal frm_enteghal = new Frm_Enteghal();
+			frm_enteghal.Furush_Num = Num;
+			My.MyProject.Forms.Form_Main.Dialog_ShowForm(frm_enteghal);
 		}
 
 		private void ButtonItem21_Click(System.Object sender, System.EventArgs e)
@@ -52,7 +52,7 @@ namespace FruitBox
 			// registering it.
 			dt.TableName = "dt";
 			rp.RegData(dt);
-			if ((FolderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)) {
+			if (FolderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 				rp.Render(true);
 				// Slashes are stripped from the Persian date so the file name holds no path
 				// separators.
