@@ -6,74 +6,14 @@ namespace FruitBox
 {
     public class Furush_Pardakht_Be_SahebBar
     {
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string _furush_ID;
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string _Mablagh_Naghd;
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string _Mablagh_Kart_Be_Kart;
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string _BankHesab_ID;
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string _BankHesab_Name;
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string _DP_Naghd_ID;
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string _DP_Kart_ID;
-        [System.Diagnostics.DebuggerNonUserCode]
-        public Furush_Pardakht_Be_SahebBar()
-        {
-        }
+        public string furush_ID { get; set; }
+        public string Mablagh_Naghd { get; set; }
+        public string Mablagh_Kart_Be_Kart { get; set; }
+        public string BankHesab_ID { get; set; }
+        public string BankHesab_Name { get; set; }
+        public string DP_Naghd_ID { get; set; }
+        public string DP_Kart_ID { get; set; }
 
-        public string furush_ID
-        {
-            [System.Diagnostics.DebuggerNonUserCode]
-            get { return _furush_ID; }
-            [System.Diagnostics.DebuggerNonUserCode]
-            set { _furush_ID = value; }
-        }
-        public string Mablagh_Naghd
-        {
-            [System.Diagnostics.DebuggerNonUserCode]
-            get { return _Mablagh_Naghd; }
-            [System.Diagnostics.DebuggerNonUserCode]
-            set { _Mablagh_Naghd = value; }
-        }
-        public string Mablagh_Kart_Be_Kart
-        {
-            [System.Diagnostics.DebuggerNonUserCode]
-            get { return _Mablagh_Kart_Be_Kart; }
-            [System.Diagnostics.DebuggerNonUserCode]
-            set { _Mablagh_Kart_Be_Kart = value; }
-        }
-        public string BankHesab_ID
-        {
-            [System.Diagnostics.DebuggerNonUserCode]
-            get { return _BankHesab_ID; }
-            [System.Diagnostics.DebuggerNonUserCode]
-            set { _BankHesab_ID = value; }
-        }
-        public string BankHesab_Name
-        {
-            [System.Diagnostics.DebuggerNonUserCode]
-            get { return _BankHesab_Name; }
-            [System.Diagnostics.DebuggerNonUserCode]
-            set { _BankHesab_Name = value; }
-        }
-        public string DP_Naghd_ID
-        {
-            [System.Diagnostics.DebuggerNonUserCode]
-            get { return _DP_Naghd_ID; }
-            [System.Diagnostics.DebuggerNonUserCode]
-            set { _DP_Naghd_ID = value; }
-        }
-        public string DP_Kart_ID
-        {
-            [System.Diagnostics.DebuggerNonUserCode]
-            get { return _DP_Kart_ID; }
-            [System.Diagnostics.DebuggerNonUserCode]
-            set { _DP_Kart_ID = value; }
-        }
         public bool Update(string Moshtari_ID, string Tarikh)
         {
             DaryaftPardakht DaryaftPardakhtApi = new DaryaftPardakht();
