@@ -2182,6 +2182,7 @@ namespace FruitBox
         if (Pardakht_Kart_ID.HasValue)
         {
           daryaft.DeleteDaryaftPardakhtRadifExtend(Conversions.ToString(Pardakht_Kart_ID.Value), string.Empty, string.Empty, string.Empty);
+          Pardakht_Kart_ID = null;
           txt_cart.SetNew();
           txt_kart_bankhesab.SetNew();
         }
@@ -2198,6 +2199,7 @@ namespace FruitBox
       if (Pardakht_Naghd_ID.HasValue)
       {
         daryaft.DeleteDaryaftPardakhtRadifExtend(Conversions.ToString(Pardakht_Naghd_ID.Value), string.Empty, string.Empty, string.Empty);
+        Pardakht_Naghd_ID = null;
         txt_naghd.SetNew();
       }
       else

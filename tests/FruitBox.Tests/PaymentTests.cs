@@ -99,6 +99,7 @@ namespace FruitBox.Tests
             Ui.FreshDb();
             NewSale();
             long sum = 0;
+            int cleared = -1;
             string cart = null, naghd = null;
             Pay("7", d =>
             {
@@ -108,12 +109,20 @@ namespace FruitBox.Tests
                 d.txt_naghd.PerformButtonClick();
                 cart = d.txt_cart.Text + d.txt_kart_bankhesab.Text;
                 naghd = d.txt_naghd.Text;
+                cleared = Rows().Rows.Count;
+                d.txt_naghd.Text = "800000";
+                d.txt_cart.Text = "250000";
+                d.txt_kart_bankhesab.SetValue("ملت", 1);
                 Ui.Call(d, "Frm_Pardakht_Be_Sahebbar_KeyDown", d, new KeyEventArgs(Keys.Escape));
             });
             Assert.Equal(2200000L, sum);
             Assert.Equal("", cart);
             Assert.Equal("", naghd);
-            Assert.Equal(0, Rows().Rows.Count);
+            Assert.Equal(0, cleared);
+            var r = Rows();
+            Assert.Equal(new[] { "13:800000", "10:800000", "29:250000" }, r.Rows.Cast<DataRow>().Select(x => x["dpType_ID"] + ":" + x["Mablagh"]));
+            Assert.Equal(r.Rows[0]["ID"], r.Rows[1]["Parent_ID"]);
+            Assert.Equal(1, r.Rows[2]["BankHesab_ID"]);
         }
 
         [Fact]
