@@ -13,6 +13,15 @@ namespace FruitBox.Tests
             return Public_Function.FillData("SELECT ID, dpType_ID, Mablagh, BankHesab_ID, Parent_ID FROM DaryaftPardakht ORDER BY ID");
         }
 
+        // The rows a close writes: cash as 13 with its 10 under it, then the card as 29 on its bank account.
+        static void AssertCashAndCard(string naghd, string cart, int bank)
+        {
+            var r = Rows();
+            Assert.Equal(new[] { "13:" + naghd, "10:" + naghd, "29:" + cart }, r.Rows.Cast<DataRow>().Select(x => x["dpType_ID"] + ":" + x["Mablagh"]));
+            Assert.Equal(r.Rows[0]["ID"], r.Rows[1]["Parent_ID"]);
+            Assert.Equal(bank, r.Rows[2]["BankHesab_ID"]);
+        }
+
         // Form_Main's entry: the customer is chosen, then the dialog is answered by `fill` and closed.
         static Frm_Pardakht_Be_Sahebbar Pay(string sale, Action<Frm_Pardakht_Be_Sahebbar> fill)
         {
@@ -42,10 +51,7 @@ namespace FruitBox.Tests
         {
             Ui.FreshDb();
             NewSale();
-            var r = Rows();
-            Assert.Equal(new[] { "13:1500000", "10:1500000", "29:700000" }, r.Rows.Cast<DataRow>().Select(x => x["dpType_ID"] + ":" + x["Mablagh"]));
-            Assert.Equal(r.Rows[0]["ID"], r.Rows[1]["Parent_ID"]);
-            Assert.Equal(2, r.Rows[2]["BankHesab_ID"]);
+            AssertCashAndCard("1500000", "700000", 2);
         }
 
         [Fact]
@@ -87,10 +93,7 @@ namespace FruitBox.Tests
             });
             Assert.True(stayed);
             Assert.Equal(0, written);
-            var r = Rows();
-            Assert.Equal(new[] { "13:100000", "10:100000", "29:20000" }, r.Rows.Cast<DataRow>().Select(x => x["dpType_ID"] + ":" + x["Mablagh"]));
-            Assert.Equal(r.Rows[0]["ID"], r.Rows[1]["Parent_ID"]);
-            Assert.Equal(1, r.Rows[2]["BankHesab_ID"]);
+            AssertCashAndCard("100000", "20000", 1);
         }
 
         [Fact]
@@ -119,10 +122,7 @@ namespace FruitBox.Tests
             Assert.Equal("", cart);
             Assert.Equal("", naghd);
             Assert.Equal(0, cleared);
-            var r = Rows();
-            Assert.Equal(new[] { "13:800000", "10:800000", "29:250000" }, r.Rows.Cast<DataRow>().Select(x => x["dpType_ID"] + ":" + x["Mablagh"]));
-            Assert.Equal(r.Rows[0]["ID"], r.Rows[1]["Parent_ID"]);
-            Assert.Equal(1, r.Rows[2]["BankHesab_ID"]);
+            AssertCashAndCard("800000", "250000", 1);
         }
 
         [Fact]
